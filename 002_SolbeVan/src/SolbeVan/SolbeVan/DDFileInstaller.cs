@@ -1,0 +1,157 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.IO.Compression;
+
+namespace SolbeVan
+{
+    public sealed class DDFileInstaller : IDisposable
+    {
+        public List<(string, string)> srcDstDstPaths;
+        public FileInfo ZipFileInfo { get; private set; }
+        public DirectoryInfo DatabaseRootDirInf { get; private set; }
+        public DirectoryInfo TmpDir { get; private set; }
+        public FileInfo ZipFileInRoot { get; private set; }
+        public EDDValidationInfo ValidationInfo { get; private set; }
+
+        public ushort ExpandedDeviceType { get; private set; }
+
+        public byte DeviceRevision { get; private set; }
+
+        private static void DirectoryCopy(string sourceDirName, string destDirName, bool copySubDirs)
+        {
+            // Get the subdirectories for the specified directory.
+            DirectoryInfo dir = new DirectoryInfo(sourceDirName);
+
+            if (!dir.Exists)
+            {
+                throw new DirectoryNotFoundException(
+                    "Source directory does not exist or could not be found: " + sourceDirName);
+            }
+
+            DirectoryInfo[] dirs = dir.GetDirectories();
+
+            // If the destination directory doesn't exist, create it. 
+            if (!Directory.Exists(destDirName))
+            {
+                Directory.CreateDirectory(destDirName);
+            }
+
+            // Get the files in the directory and copy them to the new location.
+            FileInfo[] files = dir.GetFiles();
+
+            foreach (FileInfo file in files)
+            {
+                string tempPath = Path.Combine(destDirName, file.Name);
+                try
+                {
+                    file.CopyTo(tempPath, false);
+                }
+                catch (Exception)
+                {
+                }
+            }
+
+            // If copying subdirectories, copy them and their contents to new location.
+            if (copySubDirs)
+            {
+                foreach (DirectoryInfo subdir in dirs)
+                {
+                    string tempPath = Path.Combine(destDirName, subdir.Name);
+                    DirectoryCopy(subdir.FullName, tempPath, copySubDirs);
+                }
+            }
+        }
+
+        internal DDFileInstaller(FileInfo zipFileInfo, DirectoryInfo databaseRoot, ushort expandedDeviceType, byte deviceRevision)
+        {
+            ZipFileInfo = zipFileInfo;
+            ExpandedDeviceType = expandedDeviceType;
+            DeviceRevision = deviceRevision;
+
+            if (!zipFileInfo.Exists)
+            {
+                throw new Exception("Zip doesn't exist!");
+            }
+
+            DatabaseRootDirInf = new DirectoryInfo(databaseRoot.FullName);
+            TmpDir = new DirectoryInfo(databaseRoot + "\\tmp\\");
+            if (!TmpDir.Exists)
+            {
+                TmpDir.Create();
+            }
+
+            ValidationInfo = new EDDValidationInfo
+            {
+                ExpandedDeviceId = ExpandedDeviceType,
+                DeviceRevision = DeviceRevision,
+                PathToFile = TmpDir.FullName,
+                Directory = new EDDDirectory(),
+                DatabaseRootDir = DatabaseRootDirInf
+            };
+        }
+
+        internal void Unzip()
+        {
+            string zipFileInRootPath = Path.Combine(TmpDir.FullName, ZipFileInfo.Name);
+            var zipFileInfoDirInf = new DirectoryInfo(ZipFileInfo.DirectoryName + "\\");
+
+            ZipFileInRoot = new FileInfo(zipFileInRootPath);
+
+            if (zipFileInfoDirInf.FullName.ToUpper() != TmpDir.FullName.ToUpper())
+            {
+                //copy file
+                ZipFileInRoot = ZipFileInfo.CopyTo(zipFileInRootPath, true);
+            }
+
+            //extract the zip into the temporary folder
+            ZipFile.ExtractToDirectory(ZipFileInRoot.FullName, TmpDir.FullName);
+            //clean up
+            ZipFileInRoot.Delete();
+        }
+
+        internal void CopyToDatabase()
+        {
+            srcDstDstPaths.ForEach((srcDst) =>
+            {
+                if (Directory.Exists(srcDst.Item2))
+                {
+                    Directory.Delete(srcDst.Item2, true);
+                }
+                DirectoryCopy(srcDst.Item1, srcDst.Item2, false);
+            });
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(TmpDir.FullName, true);
+            GC.SuppressFinalize(this);
+        }
+
+        internal void Validate()
+        {
+            DDFileValidator validator = new DDFileValidator(ValidationInfo, new SDC625Validation());
+            srcDstDstPaths = validator.srcDstDstPaths;
+        }
+    }
+
+    [Serializable]
+    public class ExpandedDeviceTypeNotFoundException : Exception
+    {
+        public ExpandedDeviceTypeNotFoundException(string message) : base(message)
+        {
+        }
+
+        public override string Message => base.Message;
+    }
+
+    [Serializable]
+    public class DeviceRevisionNotFoundException : Exception
+    {
+        public DeviceRevisionNotFoundException(string message) : base(message)
+        {
+        }
+
+        public override string Message => base.Message;
+    }
+}

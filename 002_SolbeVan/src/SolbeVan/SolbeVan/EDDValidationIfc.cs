@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace SolbeVan
+{
+    public interface EDDValidationIfc
+    {
+        List<(string, string)> Validate(EDDValidationInfo info);
+    }
+}
