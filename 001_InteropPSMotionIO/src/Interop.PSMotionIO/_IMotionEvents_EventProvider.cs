@@ -94,6 +94,16 @@ namespace Interop.PSMotionIO
         }
       }
     }
+
+    event _IMotionEvents_AxisModuleAssociationChangeEventHandler _IMotionEvents_Event.AxisModuleAssociationChange {
+      add { add_AxisModuleAssociationChange(value); }
+      remove { remove_AxisModuleAssociationChange(value); }
+    }
+
+    event _IMotionEvents_AxisCollectionChangeEventHandler _IMotionEvents_Event.AxisCollectionChange {
+      add { add_AxisCollectionChange(value); }
+      remove { remove_AxisCollectionChange(value); }
+    }
     #endregion
 
     #region _IMotionEvents_EventProvider Constructor

@@ -56,6 +56,10 @@ namespace Interop.PSMotionIO
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         [return: MarshalAsAttribute(UnmanagedType.IUnknown)]
         public virtual extern object GetCipDrive([In()] int AxisIndex);
+        
+        public virtual extern event _IMotionEvents_AxisModuleAssociationChangeEventHandler AxisModuleAssociationChange;
+        
+        public virtual extern event _IMotionEvents_AxisCollectionChangeEventHandler AxisCollectionChange;
     }
     
     [ComImportAttribute()]
