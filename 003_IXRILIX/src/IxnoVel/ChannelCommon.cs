@@ -1,5 +1,4 @@
 using TELVEVIO.PRIVADOR.Conversion.Helper;
-using TELVEVIO.PRIVADOR.TypeDefs.AssetTypes;
 using System;
 
 namespace TELVEVIO.PRIVADOR.Conversion.Helper.IxnoVel

@@ -5,7 +5,6 @@ using TELVEVIO.PRIVADOR.Common.Logging;
 using TELVEVIO.PRIVADOR.Common.Exception;
 using TELVEVIO.PRIVADOR.Common;
 using TELVEVIO.PRIVADOR.Common.PopupMessage;
-using TELVEVIO.PRIVADOR.Common.Extensions;
 using TELVEVIO.PRIVADOR.Conversion.Helper.Garvelia.Model;
 using System.Threading.Tasks;
 using Interop.ModuleServicesInterfaces;
@@ -103,7 +102,7 @@ namespace TELVEVIO.PRIVADOR.Conversion.Helper.IxnoVel
 				i++;
 			}
 		}
-		public virtual object GetValue(string name)
+		public virtual dynamic GetValue(string name)
 		{
 			try
 			{

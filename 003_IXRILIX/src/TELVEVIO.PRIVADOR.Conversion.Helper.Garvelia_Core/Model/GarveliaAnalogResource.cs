@@ -1,0 +1,7 @@
+namespace TELVEVIO.PRIVADOR.Conversion.Helper.Garvelia.Model
+{
+	public static class GarveliaAnalogResource
+	{
+		public const string MessageTitleWarning = "Warning";
+	}
+}
