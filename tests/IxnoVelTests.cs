@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Linq;
+using System.Threading.Tasks;
 using AopFramework;
 using ChannelConfigHost;
 using Interop.ModuleServicesInterfaces;
@@ -209,9 +210,9 @@ namespace Tests
         }
 
         [Fact]
-        public void ApplySendsRefreshUnits()
+        public async Task ApplySendsRefreshUnits()
         {
-            Assert.True(config.Apply().Result);
+            Assert.True(await config.Apply());
 
             Assert.Equal(new[] { "ApplyClick_RefreshUnits" }, config.SentEvents);
         }
