@@ -4,6 +4,7 @@ using System.IO;
 using System.IO.Compression;
 using System.Linq;
 using SolbeVan;
+using SolbeVanHost;
 using Xunit;
 
 namespace Tests
@@ -21,12 +22,6 @@ namespace Tests
         public void Dispose()
         {
             Directory.Delete(work, true);
-        }
-
-        class ListLogger : IRAAdd_HART_EDD_SvcsCallback
-        {
-            public readonly List<string> Lines = new List<string>();
-            public void WriteLogLine(string Line) { Lines.Add(Line); }
         }
 
         // A DD file's header: magic 0x7F3F5F77, manufacturer at 17-18, device type at 19-20, revision at 21.
@@ -129,19 +124,18 @@ namespace Tests
         public void AddToDatabaseExtractsEveryFileAndLogsIt()
         {
             string zip = Zip(Entry("000026/0006/0401.fm8", DDFile(0x26, 0x06, 4)), Entry("000026/0006/0401.sym", new byte[] { 1 }));
-            var logger = new ListLogger();
+            var lines = new List<string>();
             string executionInfo;
 
-            bool result = svcs.AddToDatabase(zip, Db, out executionInfo, logger);
+            bool result = svcs.AddToDatabase(zip, Db, out executionInfo, Program.MakeComLogger(lines.Add));
 
             Assert.True(File.Exists(Path.Combine(Db, "edd.zip")));
             Assert.Equal(DDFile(0x26, 0x06, 4), File.ReadAllBytes(Path.Combine(Db, "000026", "0006", "0401.fm8")));
             Assert.True(File.Exists(Path.Combine(Db, "000026", "0006", "0401.sym")));
-            Assert.Contains("    Extracting file: 000026/0006/0401.sym", logger.Lines);
-            Assert.Equal("Contents of ZIP file successfully extracted into DD file database.", logger.Lines.Last());
-            // The logger is not a COM object here, so releasing it at the end fails (see README).
-            Assert.False(result);
-            Assert.Contains("Value must be a Com object", executionInfo);
+            Assert.Contains("    Extracting file: 000026/0006/0401.sym", lines);
+            Assert.Equal("Contents of ZIP file successfully extracted into DD file database.", lines.Last());
+            Assert.True(result);
+            Assert.Equal("SolbeVan AddToDatabase() completed.\n", executionInfo);
         }
 
         [Fact]
@@ -150,20 +144,21 @@ namespace Tests
             string zip = Zip(Entry("../outside.txt", new byte[] { 1 }));
             string executionInfo;
 
-            svcs.AddToDatabase(zip, Db, out executionInfo, new ListLogger());
+            Assert.False(svcs.AddToDatabase(zip, Db, out executionInfo, Program.MakeComLogger(line => { })));
 
             Assert.False(File.Exists(Path.Combine(work, "outside.txt")));
+            Assert.Contains("outside of the DD file database root folder: ../outside.txt", executionInfo);
         }
 
         [Fact]
         public void AddToDatabaseLogsAMissingZipAsAnError()
         {
-            var logger = new ListLogger();
+            var lines = new List<string>();
             string executionInfo;
 
-            Assert.False(svcs.AddToDatabase(Path.Combine(work, "missing.zip"), Db, out executionInfo, logger));
+            Assert.False(svcs.AddToDatabase(Path.Combine(work, "missing.zip"), Db, out executionInfo, Program.MakeComLogger(lines.Add)));
 
-            Assert.Equal("Error: ZIP File does not exist.", logger.Lines.Last());
+            Assert.Equal("Error: ZIP File does not exist.", lines.Last());
             Assert.False(Directory.Exists(Db));
         }
     }
