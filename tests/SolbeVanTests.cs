@@ -78,6 +78,20 @@ namespace Tests
         }
 
         [Fact]
+        public void InstallFailsWhenAFileOfTheDeviceFolderCannotBeCopied()
+        {
+            string zip = Zip(Entry("000026/0006/0401.fm8", DDFile(0x26, 0x06, 4)));
+            // The installer's temporary folder, as it names it, with a locked file in the device folder.
+            string locked = Path.Combine(Db + "\\tmp\\", "000026", "0006", "0401.sym");
+            Directory.CreateDirectory(Path.GetDirectoryName(locked));
+
+            using (new FileStream(locked, FileMode.Create, FileAccess.Write, FileShare.None))
+            {
+                Assert.Equal(DDFileInstallResponse.Failure, Install(zip, 0x2606, 4));
+            }
+        }
+
+        [Fact]
         public void InstallAnswersWhatItCouldNotFind()
         {
             string zip = Zip(Entry("000026/0006/0301.fm8", DDFile(0x26, 0x06, 3)));
@@ -93,7 +107,7 @@ namespace Tests
         {
             string zip = Zip(Entry("000026/0006/readme.txt", new byte[] { 1 }));
 
-            Assert.Equal(DDFileInstallResponse.Failure, Install(zip, 0x2606, 4));
+            Assert.Equal(DDFileInstallResponse.DeviceRevisionNotFound, Install(zip, 0x2606, 4));
         }
 
         [Fact]
@@ -136,6 +150,21 @@ namespace Tests
             Assert.Equal("Contents of ZIP file successfully extracted into DD file database.", lines.Last());
             Assert.True(result);
             Assert.Equal("SolbeVan AddToDatabase() completed.\n", executionInfo);
+        }
+
+        [Fact]
+        public void AddToDatabaseExtractsAZipThatAlreadyLiesInTheRoot()
+        {
+            Directory.CreateDirectory(Db);
+            string zip = Path.Combine(Db, "edd.zip");
+            File.Move(Zip(Entry("000026/0006/0401.fm8", DDFile(0x26, 0x06, 4))), zip);
+            long size = new FileInfo(zip).Length;
+            string executionInfo;
+
+            Assert.True(svcs.AddToDatabase(zip, Db, out executionInfo, Program.MakeComLogger(line => { })), executionInfo);
+
+            Assert.Equal(size, new FileInfo(zip).Length);
+            Assert.True(File.Exists(Path.Combine(Db, "000026", "0006", "0401.fm8")));
         }
 
         [Fact]

@@ -49,6 +49,7 @@ namespace SolbeVan
                 }
                 catch (Exception)
                 {
+                    throw;
                 }
             }
 

@@ -110,7 +110,7 @@ namespace SolbeVan
 
             if (files.Count() == 0)
             {
-                throw new Exception("Directory is empty!");
+                return false;
             }
 
             foreach (var file in files)
@@ -131,7 +131,10 @@ namespace SolbeVan
                 throw new Exception("File has malformed name!");
             }
 
-            short fileName = Convert.ToInt16(fileNameSplit[0], 16);
+            if (!short.TryParse(fileNameSplit[0], NumberStyles.HexNumber, CultureInfo.InvariantCulture, out short fileName))
+            {
+                return false;
+            }
             byte fileDeviceRevision = (byte)(fileName >> 8);
 
             return fileDeviceRevision == info.DeviceRevision;

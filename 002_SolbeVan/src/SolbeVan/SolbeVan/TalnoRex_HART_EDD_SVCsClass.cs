@@ -95,7 +95,7 @@ namespace SolbeVan
 
                 FileInfo ZipFileInRootDirInfo = new FileInfo(ZipFileInRootDirPathName);
 
-                if (ZipDirInfo.FullName.ToUpper() != DatabaseRootDirInfo.FullName.ToUpper())
+                if (ZipFileInfo.FullName.ToUpper() != ZipFileInRootDirInfo.FullName.ToUpper())
                 {
                     logger.WriteLogLine("Copying ZIP file to database root folder...");
 
