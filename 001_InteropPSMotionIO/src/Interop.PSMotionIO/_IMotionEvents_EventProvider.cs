@@ -114,6 +114,16 @@ namespace Interop.PSMotionIO
 
     #region IDisposable Members
     public void Dispose() {
+      lock (this) {
+        if (m_ConnectionPoint != null) {
+          foreach (_IMotionEvents_SinkHelper helper in m_aEventSinkHelpers) {
+            m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+          }
+          Marshal.ReleaseComObject(m_ConnectionPoint);
+          m_ConnectionPoint = null;
+          m_aEventSinkHelpers = null;
+        }
+      }
       GC.SuppressFinalize(this);
     }
     #endregion
