@@ -11,6 +11,7 @@ namespace TELVEVIO.PRIVADOR.Conversion.Helper.IxnoVel
 
         public void InitializeBuffer()
         {
+            BufferRangeTypeList.Clear();
             BufferRangeTypeList.Add(BuildInputValue(0.05f, -0.05f, 0.05f, -0.05f));
             BufferRangeTypeList.Add(BuildInputValue(0.15f, -0.15f, 0.15f, -0.15f));
             BufferRangeTypeList.Add(BuildInputValue(5f, 0f, 5f, 0f));
