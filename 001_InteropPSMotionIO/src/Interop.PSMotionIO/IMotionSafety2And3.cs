@@ -11,7 +11,7 @@ namespace Interop.PSMotionIO
 	{
 		[IndexerName("CatalogNumber")]
 		[DispId(1)]
-		string this[[In] int feedbackChannel]
+		new string this[[In] int feedbackChannel]
 		{
 			[MethodImpl(MethodImplOptions.InternalCall)]
 			[DispId(1)]
@@ -141,7 +141,7 @@ namespace Interop.PSMotionIO
 		[DispId(25)]
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[return: MarshalAs(UnmanagedType.SafeArray, SafeArraySubType = VarEnum.VT_I4)]
-		new int[] get_SafetyFeedbackDevices();
+		int[] get_SafetyFeedbackDevices();
 	}
 
 	[ComImport]
