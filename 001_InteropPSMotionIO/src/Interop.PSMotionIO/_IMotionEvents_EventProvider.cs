@@ -14,10 +14,10 @@ namespace Interop.PSMotionIO
 
     private void Init() {
       IConnectionPoint tmpConnectionPoint = null;
-      Guid tmpIID =  new Guid(new byte[] { 0x93, 0xd4, 0x61, 0x9d, 0x45, 0x8d, 0x36, 0x48, 0xaa, 0x3a, 0x23, 0x60, 0xe0, 0x27, 0xd5, 0xe5 });
+      Guid tmpIID = typeof(_IMotionEvents).GUID;
       ((IConnectionPointContainer)m_wkConnectionPointContainer.Target).FindConnectionPoint(ref tmpIID, out tmpConnectionPoint);
 
-      m_ConnectionPoint = (IConnectionPoint)tmpConnectionPoint;
+      m_ConnectionPoint = tmpConnectionPoint;
       m_aEventSinkHelpers = new ArrayList();
     }
 
@@ -28,9 +28,7 @@ namespace Interop.PSMotionIO
         }
 
         _IMotionEvents_SinkHelper helper = new _IMotionEvents_SinkHelper();
-        int tmpCookie = 0;
-        this.m_ConnectionPoint.Advise(helper, out tmpCookie);
-        helper.m_dwCookie = tmpCookie;
+        this.m_ConnectionPoint.Advise(helper, out helper.m_dwCookie);
         helper.m_AxisModuleAssociationChangeDelegate = handler;
 
         m_aEventSinkHelpers.Add(helper);
@@ -65,9 +63,7 @@ namespace Interop.PSMotionIO
         }
 
         _IMotionEvents_SinkHelper helper = new _IMotionEvents_SinkHelper();
-        int tmpCookie = 0;
-        this.m_ConnectionPoint.Advise(helper, out tmpCookie);
-        helper.m_dwCookie = tmpCookie;
+        this.m_ConnectionPoint.Advise(helper, out helper.m_dwCookie);
         helper.m_AxisCollectionChangeDelegate = handler;
 
         m_aEventSinkHelpers.Add(helper);
