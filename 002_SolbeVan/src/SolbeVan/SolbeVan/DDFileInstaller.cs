@@ -7,9 +7,9 @@ namespace SolbeVan
 {
     public sealed class DDFileInstaller : IDisposable
     {
-        public List<(string, string)> srcDstDstPaths;
+        public List<(string, string)> srcDstPaths;
         public FileInfo ZipFileInfo { get; private set; }
-        public DirectoryInfo DatabaseRootDirInf { get; private set; }
+        public DirectoryInfo DatabaseRootDirInfo { get; private set; }
         public DirectoryInfo TmpDir { get; private set; }
         public FileInfo ZipFileInRoot { get; private set; }
         public EDDValidationInfo ValidationInfo { get; private set; }
@@ -75,7 +75,7 @@ namespace SolbeVan
                 throw new Exception("Zip doesn't exist!");
             }
 
-            DatabaseRootDirInf = new DirectoryInfo(databaseRoot.FullName);
+            DatabaseRootDirInfo = new DirectoryInfo(databaseRoot.FullName);
             TmpDir = new DirectoryInfo(databaseRoot + "\\tmp\\");
             if (!TmpDir.Exists)
             {
@@ -88,7 +88,7 @@ namespace SolbeVan
                 DeviceRevision = DeviceRevision,
                 PathToFile = TmpDir.FullName,
                 Directory = new EDDDirectory(),
-                DatabaseRootDir = DatabaseRootDirInf
+                DatabaseRootDir = DatabaseRootDirInfo
             };
         }
 
@@ -113,7 +113,7 @@ namespace SolbeVan
 
         internal void CopyToDatabase()
         {
-            srcDstDstPaths.ForEach((srcDst) =>
+            srcDstPaths.ForEach((srcDst) =>
             {
                 if (Directory.Exists(srcDst.Item2))
                 {
@@ -132,7 +132,7 @@ namespace SolbeVan
         internal void Validate()
         {
             DDFileValidator validator = new DDFileValidator(ValidationInfo, new SDC625Validation());
-            srcDstDstPaths = validator.srcDstDstPaths;
+            srcDstPaths = validator.srcDstPaths;
         }
     }
 

@@ -4,11 +4,11 @@ namespace SolbeVan
 {
     public class DDFileValidator
     {
-        public List<(string, string)> srcDstDstPaths;
+        public List<(string, string)> srcDstPaths;
 
         public DDFileValidator(EDDValidationInfo info, EDDValidationIfc validationAlgorithm)
         {
-            srcDstDstPaths = validationAlgorithm.Validate(info);
+            srcDstPaths = validationAlgorithm.Validate(info);
         }
     }
 }

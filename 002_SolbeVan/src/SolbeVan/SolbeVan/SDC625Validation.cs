@@ -11,17 +11,17 @@ namespace SolbeVan
         public List<(string, string)> Validate(EDDValidationInfo info)
         {
             Exception de = null;
-            byte deviceRevision = (byte)(info.ExpandedDeviceId >> 8);
+            byte manufacturerId = (byte)(info.ExpandedDeviceId >> 8);
             byte eddId = (byte)(info.ExpandedDeviceId & 0xff);
 
-            string srcForRev = Path.Combine(info.PathToFile, deviceRevision.ToString("X6"));
-            string srcForEddId = Path.Combine(srcForRev, eddId.ToString("X4"));
-            string srcForStndEDD = Path.Combine(srcForRev, info.ExpandedDeviceId.ToString("X4"));
+            string srcForManufacturer = Path.Combine(info.PathToFile, manufacturerId.ToString("X6"));
+            string srcForEddId = Path.Combine(srcForManufacturer, eddId.ToString("X4"));
+            string srcForStndEDD = Path.Combine(srcForManufacturer, info.ExpandedDeviceId.ToString("X4"));
 
-            string dstForRev = Path.Combine(info.DatabaseRootDir.FullName, deviceRevision.ToString("X6"));
-            string dstForEddId = Path.Combine(dstForRev, eddId.ToString("X4"));
+            string dstForManufacturer = Path.Combine(info.DatabaseRootDir.FullName, manufacturerId.ToString("X6"));
+            string dstForEddId = Path.Combine(dstForManufacturer, eddId.ToString("X4"));
 
-            string dstForStndEDD = Path.Combine(dstForRev, info.ExpandedDeviceId.ToString("X4"));
+            string dstForStndEDD = Path.Combine(dstForManufacturer, info.ExpandedDeviceId.ToString("X4"));
 
             if (info.ExpandedDeviceId < 0xE000)
             {
@@ -79,10 +79,10 @@ namespace SolbeVan
                     {
                         if (HasRightFile(info, dirEddId.FullName))
                         {
-                            string dstForRevEdcoded = Path.Combine(info.DatabaseRootDir.FullName, info.Manufacturer.ToString("X6"));
-                            string dstForRevAndEddId = Path.Combine(dstForRevEdcoded, eddId.ToString("X4"));
-                            string dstForRevAndExpEddId = Path.Combine(dstForRevEdcoded, info.ExpandedDeviceId.ToString("X4"));
-                            return new List<(string, string)> { (dirEddId.FullName, dstForEddId), (dirEddId.FullName, dstForStndEDD), (dirEddId.FullName, dstForRevAndEddId), (dirEddId.FullName, dstForRevAndExpEddId) };
+                            string dstForEncodedManufacturer = Path.Combine(info.DatabaseRootDir.FullName, info.Manufacturer.ToString("X6"));
+                            string dstForEncodedManufacturerAndEddId = Path.Combine(dstForEncodedManufacturer, eddId.ToString("X4"));
+                            string dstForEncodedManufacturerAndExpEddId = Path.Combine(dstForEncodedManufacturer, info.ExpandedDeviceId.ToString("X4"));
+                            return new List<(string, string)> { (dirEddId.FullName, dstForEddId), (dirEddId.FullName, dstForStndEDD), (dirEddId.FullName, dstForEncodedManufacturerAndEddId), (dirEddId.FullName, dstForEncodedManufacturerAndExpEddId) };
                         }
                     }
                 }
