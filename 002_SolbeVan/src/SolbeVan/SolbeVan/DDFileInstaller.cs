@@ -43,14 +43,7 @@ namespace SolbeVan
             foreach (FileInfo file in files)
             {
                 string tempPath = Path.Combine(destDirName, file.Name);
-                try
-                {
-                    file.CopyTo(tempPath, false);
-                }
-                catch (Exception)
-                {
-                    throw;
-                }
+                file.CopyTo(tempPath, false);
             }
 
             // If copying subdirectories, copy them and their contents to new location.
@@ -142,8 +135,6 @@ namespace SolbeVan
         public ExpandedDeviceTypeNotFoundException(string message) : base(message)
         {
         }
-
-        public override string Message => base.Message;
     }
 
     [Serializable]
@@ -152,7 +143,5 @@ namespace SolbeVan
         public DeviceRevisionNotFoundException(string message) : base(message)
         {
         }
-
-        public override string Message => base.Message;
     }
 }

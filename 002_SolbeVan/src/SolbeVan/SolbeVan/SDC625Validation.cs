@@ -108,11 +108,6 @@ namespace SolbeVan
         {
             var files = info.Directory.GetFiles(pathToDir);
 
-            if (files.Count() == 0)
-            {
-                return false;
-            }
-
             foreach (var file in files)
             {
                 if (HasRightFileName(info, file) && HasRightFileHeader(info, file))
@@ -125,7 +120,7 @@ namespace SolbeVan
 
         private bool HasRightFileName(EDDValidationInfo info, FileInfo file)
         {
-            string[] fileNameSplit = file.Name.Split(".".ToCharArray());
+            string[] fileNameSplit = file.Name.Split('.');
             if (fileNameSplit.Count() == 0)
             {
                 throw new Exception("File has malformed name!");
