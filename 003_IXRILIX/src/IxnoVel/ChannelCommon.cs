@@ -1,4 +1,3 @@
-using TELVEVIO.PRIVADOR.Conversion.Helper;
 using System;
 
 namespace TELVEVIO.PRIVADOR.Conversion.Helper.IxnoVel

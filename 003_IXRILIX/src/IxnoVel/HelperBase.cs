@@ -31,8 +31,7 @@ namespace TELVEVIO.PRIVADOR.Conversion.Helper.IxnoVel
 		{
 			get
 			{
-				var x = m_PrimaryModule?.Module5;
-				return x as Interop.PSCIPObjectExtensions.ICIPObject;
+				return m_PrimaryModule?.Module5 as Interop.PSCIPObjectExtensions.ICIPObject;
 			}
 		}
 		public ITag M5ITag
@@ -53,8 +52,7 @@ namespace TELVEVIO.PRIVADOR.Conversion.Helper.IxnoVel
 		#region Class member function
 		public virtual Interop.ModuleServicesInterfaces.IConnection GetConnection(int index)
 		{
-			var im5 = Module5;
-			return im5.ConnectionInterface[index];
+			return Module5.ConnectionInterface[index];
 		}
 		public virtual Interop.ModuleServicesInterfaces.ITagExtProperty GetTagExtProperty(Interop.ModuleServicesInterfaces.IConnection connection, bool isInput)
 		{

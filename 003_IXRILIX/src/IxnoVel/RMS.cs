@@ -1,7 +1,6 @@
 using Interop.ModuleServicesInterfaces;
 using TELVEVIO.PRIVADOR.Common.Exception;
 using TELVEVIO.PRIVADOR.Conversion.Helper.Garvelia.Model;
-using TELVEVIO.PRIVADOR.Conversion.Helper.IxnoVel;
 
 namespace TELVEVIO.PRIVADOR.Conversion.Helper.IxnoVel
 {
