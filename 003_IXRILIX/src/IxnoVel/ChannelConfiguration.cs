@@ -54,38 +54,37 @@ namespace TELVEVIO.PRIVADOR.Conversion.Helper.IxnoVel
 
         public object[] GetInputTypeList(int chNum)
         {
-            object[] retObj = new[]
+            return new[]
             {
-                new { Value = 6, Name = "Current" },
-                new { Value = 0, Name = "Voltage" },
-                new { Value = 8, Name = "RTD" },
-                new { Value = 23, Name = "Resistance" },
-                new { Value = 29, Name = "Thermocouple" }
+                new { Value = (int)InputTypeList.Current, Name = "Current" },
+                new { Value = (int)InputTypeList.Voltage, Name = "Voltage" },
+                new { Value = (int)InputTypeList.RTD, Name = "RTD" },
+                new { Value = (int)InputTypeList.Resistance, Name = "Resistance" },
+                new { Value = (int)InputTypeList.Thermocouple, Name = "Thermocouple" }
             };
-            return retObj;
         }
 
         public int GetInputType(string strName)
         {
             if (GetEnumValue(strName) == 6 || GetEnumValue(strName) == 7)
             {
-                return 6;
+                return (int)InputTypeList.Current;
             }
             else if (GetEnumValue(strName) >= 0 && GetEnumValue(strName) < 6)
             {
-                return 0;
+                return (int)InputTypeList.Voltage;
             }
             else if (GetEnumValue(strName) >= 8 && GetEnumValue(strName) <= 22)
             {
-                return 8;
+                return (int)InputTypeList.RTD;
             }
             else if (GetEnumValue(strName) >= 23 && GetEnumValue(strName) <= 28)
             {
-                return 23;
+                return (int)InputTypeList.Resistance;
             }
             else
             {
-                return 29;
+                return (int)InputTypeList.Thermocouple;
             }
         }
 
@@ -100,13 +99,13 @@ namespace TELVEVIO.PRIVADOR.Conversion.Helper.IxnoVel
             SetEnumValue(GetChannelInputTypeString(chNum), newValue);
             switch (newValue)
             {
-                case 0:
-                    SetTagExtEngUnits(GetEngineeringUnitsString(chNum), true, "V");
+                case (int)InputTypeList.Voltage:
+                    SetTagExtEngUnits(GetEngineeringUnitsString(chNum), true, ENGINEERINGUNIT_VOLTAGE);
                     break;
-                case 6:
-                    SetTagExtEngUnits(GetEngineeringUnitsString(chNum), true, "%");
+                case (int)InputTypeList.Current:
+                    SetTagExtEngUnits(GetEngineeringUnitsString(chNum), true, ENGINEERINGUNIT_PERCENTAGE);
                     break;
-                case 8:
+                case (int)InputTypeList.RTD:
                     SetValue(GetChannelWireRTDString(chNum), false);
                     if (GetEnumValue(GetTempModeString()) == 0)
                     {
@@ -118,11 +117,11 @@ namespace TELVEVIO.PRIVADOR.Conversion.Helper.IxnoVel
                     }
 
                     break;
-                case 23:
+                case (int)InputTypeList.Resistance:
                     SetValue(GetChannelWireRTDString(chNum), false);
-                    SetTagExtEngUnits(GetEngineeringUnitsString(chNum), true, "Ω");
+                    SetTagExtEngUnits(GetEngineeringUnitsString(chNum), true, ENGINEERINGUNIT_OHMS);
                     break;
-                case 29:
+                case (int)InputTypeList.Thermocouple:
                     if (GetEnumValue(GetTempModeString()) == 0)
                     {
                         SetTagExtEngUnits(GetEngineeringUnitsString(chNum), true, ENGINEERINGUNIT_C);
@@ -592,11 +591,11 @@ namespace TELVEVIO.PRIVADOR.Conversion.Helper.IxnoVel
             }
             else if (GetEnumValue(GetChannelInputTypeString(chNum)) >= 0 && GetEnumValue(GetChannelInputTypeString(chNum)) < 6)
             {
-                return "V";
+                return ENGINEERINGUNIT_VOLTAGE;
             }
             else if (GetEnumValue(GetChannelInputTypeString(chNum)) >= 23 && GetEnumValue(GetChannelInputTypeString(chNum)) <= 28)
             {
-                return "Ω";
+                return ENGINEERINGUNIT_OHMS;
             }
             else
                 if (GetEnumValue(GetTempModeString()) == 0)
@@ -629,7 +628,7 @@ namespace TELVEVIO.PRIVADOR.Conversion.Helper.IxnoVel
 
             if (GetEnumValue(GetChannelInputTypeString(chNum)) >= 0 && GetEnumValue(GetChannelInputTypeString(chNum)) <= 5)
             {
-                object[] object1 = new[]
+                return new[]
                 {
                     new { Value = 0, Name = "-0.05 V to 0.05 V" },
                     new { Value = 1, Name = "-0.15 V to 0.15 V" },
@@ -638,16 +637,14 @@ namespace TELVEVIO.PRIVADOR.Conversion.Helper.IxnoVel
                     new { Value = 4, Name = "0 V to 10 V" },
                     new { Value = 5, Name = "-10 V to 10 V" }
                 };
-                return object1;
             }
             else if (GetEnumValue(GetChannelInputTypeString(chNum)) == 6 || GetEnumValue(GetChannelInputTypeString(chNum)) == 7)
             {
-                object[] object2 = new[]
+                return new[]
                 {
                     new { Value = 6, Name = "0 mA to 20 mA" },
                     new { Value = 7, Name = "4 mA to 20 mA" }
                 };
-                return object2;
             }
 
             for (int i = 0; i < emptyStrList.Length; i++)
@@ -838,19 +835,19 @@ namespace TELVEVIO.PRIVADOR.Conversion.Helper.IxnoVel
 
         public string GetEngineeringUnits(int chNum)
         {
-            string engString = GetTagExtEngUnits("Ch" + chNum + "Data", true);
+            string engString = GetTagExtEngUnits(GetEngineeringUnitsString(chNum), true);
             if (string.IsNullOrEmpty(engString))
             {
-                switch (GetInputType("Ch" + chNum + "RangeType"))
+                switch (GetInputType(GetChannelInputTypeString(chNum)))
                 {
-                    case 0:
-                        engString = "V";
+                    case (int)InputTypeList.Voltage:
+                        engString = ENGINEERINGUNIT_VOLTAGE;
                         break;
-                    case 6:
-                        engString = "%";
+                    case (int)InputTypeList.Current:
+                        engString = ENGINEERINGUNIT_PERCENTAGE;
                         break;
-                    case 8:
-                    case 29:
+                    case (int)InputTypeList.RTD:
+                    case (int)InputTypeList.Thermocouple:
                         if (GetEnumValue(GetTempModeString()) == 0)
                         {
                             engString = ENGINEERINGUNIT_C;
@@ -861,8 +858,8 @@ namespace TELVEVIO.PRIVADOR.Conversion.Helper.IxnoVel
                         }
 
                         break;
-                    case 23:
-                        engString = "Ω";
+                    case (int)InputTypeList.Resistance:
+                        engString = ENGINEERINGUNIT_OHMS;
                         break;
                 }
             }
@@ -872,13 +869,12 @@ namespace TELVEVIO.PRIVADOR.Conversion.Helper.IxnoVel
 
         public string GetEngineeringUnits_RateAlarmLimit(int chNum)
         {
-            string engString = GetEngineeringUnits(chNum) + "/s";
-            return engString;
+            return GetEngineeringUnits(chNum) + "/s";
         }
 
         public void SetEngineeringUnits(int chNum, string newValue)
         {
-            SetTagExtEngUnits("Ch" + chNum + "Data", true, newValue);
+            SetTagExtEngUnits(GetEngineeringUnitsString(chNum), true, newValue);
         }
         #endregion
     }
