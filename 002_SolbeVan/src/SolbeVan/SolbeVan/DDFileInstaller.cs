@@ -11,7 +11,7 @@ namespace SolbeVan
         public FileInfo ZipFileInfo { get; private set; }
         public DirectoryInfo DatabaseRootDirInfo { get; private set; }
         public DirectoryInfo TmpDir { get; private set; }
-        public FileInfo ZipFileInRoot { get; private set; }
+        public FileInfo ZipFileInTmpDir { get; private set; }
         public EDDValidationInfo ValidationInfo { get; private set; }
 
         public ushort ExpandedDeviceType { get; private set; }
@@ -87,21 +87,21 @@ namespace SolbeVan
 
         internal void Unzip()
         {
-            string zipFileInRootPath = Path.Combine(TmpDir.FullName, ZipFileInfo.Name);
-            var zipFileInfoDirInf = new DirectoryInfo(ZipFileInfo.DirectoryName + "\\");
+            string zipFileInTmpDirPath = Path.Combine(TmpDir.FullName, ZipFileInfo.Name);
+            var zipFileDirInfo = new DirectoryInfo(ZipFileInfo.DirectoryName + "\\");
 
-            ZipFileInRoot = new FileInfo(zipFileInRootPath);
+            ZipFileInTmpDir = new FileInfo(zipFileInTmpDirPath);
 
-            if (zipFileInfoDirInf.FullName.ToUpper() != TmpDir.FullName.ToUpper())
+            if (zipFileDirInfo.FullName.ToUpper() != TmpDir.FullName.ToUpper())
             {
                 //copy file
-                ZipFileInRoot = ZipFileInfo.CopyTo(zipFileInRootPath, true);
+                ZipFileInTmpDir = ZipFileInfo.CopyTo(zipFileInTmpDirPath, true);
             }
 
             //extract the zip into the temporary folder
-            ZipFile.ExtractToDirectory(ZipFileInRoot.FullName, TmpDir.FullName);
+            ZipFile.ExtractToDirectory(ZipFileInTmpDir.FullName, TmpDir.FullName);
             //clean up
-            ZipFileInRoot.Delete();
+            ZipFileInTmpDir.Delete();
         }
 
         internal void CopyToDatabase()
